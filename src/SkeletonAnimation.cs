@@ -1,0 +1,4 @@
+/// <summary>
+/// Signature shared by the UpdateLocal, UpdateWorld and UpdateComplete events.
+/// </summary>
+public delegate void UpdateBonesDelegate (SkeletonRenderer skeletonRenderer);
