@@ -49,15 +49,24 @@ public static class Commands {
 				case "click": Engine.Click(_arg); Engine.Step(); break;
 				case "focus": Engine.SetFocus(onOff(_arg)); Engine.Step(); break;
 				case "net": Engine.reachability = onOff(_arg) ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable; break;
-				case "load": Engine.LoadScene(_arg); break;
+				case "load":
+					try{ Engine.LoadScene(_arg); }
+					catch(System.Collections.Generic.KeyNotFoundException){ throw new ArgumentException("no scene " + _arg); }
+					break;
 				case "put":
 					Transform _t = find(_w.Length > 1 ? _w[1] : "").transform;
 					_t.position = new Vector3(num(_w, 2), num(_w, 3), _t.position.z);
 					break;
-				case "show": show(find(_arg).transform, 0); break;
+				case "show":
+					// show NAME [DEPTH]: DEPTH levels of children (all by default)
+					int _depth;
+					if(_w.Length > 2 && int.TryParse(_w[_w.Length - 1], out _depth))_arg = _arg.Substring(0, _arg.LastIndexOf(' ')).Trim();
+					else _depth = 99;
+					show(find(_arg).transform, 0, _depth);
+					break;
 				default: throw new ArgumentException("unknown command " + _w[0]);
 			}
-		}catch(Exception _e) when (_e is ArgumentException || _e is System.Collections.Generic.KeyNotFoundException){
+		}catch(ArgumentException _e){
 			Engine.Print("error: " + _e.Message);
 		}
 	}
@@ -72,16 +81,16 @@ public static class Commands {
 		return _s == "on";
 	}
 
-	// By name or path; active objects first, then inactive ones.
-	static GameObject find(string _name){
-		GameObject _go = _name.Length == 0 ? null : GameObject.Find(_name) ?? Engine.Find(_name, true);
-		if(_go == null)throw new ArgumentException("no object " + _name);
+	// By name or path; active objects first, then (unless _active) inactive ones.
+	static GameObject find(string _name, bool _active = false){
+		GameObject _go = _name.Length == 0 ? null : GameObject.Find(_name) ?? (_active ? null : Engine.Find(_name, true));
+		if(_go == null)throw new ArgumentException(_name.Length == 0 ? "say which object" : "no " + (_active ? "active " : "") + "object " + _name);
 		return _go;
 	}
 
 	// Touch down at the centre of the object's collider (its position if it has none), then one frame.
 	static void press(string _name){
-		GameObject _go = find(_name);
+		GameObject _go = find(_name, true);
 		Vector3 _at = _go.transform.position;
 		Collider _c = _go.GetComponent<Collider>();
 		Collider2D _c2 = _go.GetComponent<Collider2D>();
@@ -103,7 +112,7 @@ public static class Commands {
 	}
 
 	// The object and its children, indented: state, world position, scale, rotation, sorting, alpha, animations, text.
-	static void show(Transform _t, int _depth){
+	static void show(Transform _t, int _depth, int _max){
 		StringBuilder _s = new StringBuilder(new string(' ', 2 * _depth + 2) + _t.name);
 		if(!_t.gameObject.activeSelf)_s.Append(" (inactive)");
 		if(_t.tag != "Untagged")_s.Append(" tag " + _t.tag);
@@ -113,7 +122,10 @@ public static class Commands {
 		if(_rot > 180)_rot -= 360;
 		if(Mathf.Abs(_rot) > .05f)_s.Append(" rot " + f(_rot));
 		Renderer _r = _t.GetComponent<Renderer>();
-		if(_r != null)_s.Append(" sort " + _r.sortingLayerName + "/" + _r.sortingOrder + (_r.enabled ? "" : " hidden") + " alpha " + f(_r.material.color.a));
+		if(_r != null){
+			_s.Append(" sort " + _r.sortingLayerName + "/" + _r.sortingOrder + (_r.enabled ? "" : " hidden") + " alpha " + f(_r.material.color.a));
+			if(_r.material.mainTexture != null)_s.Append(" texture " + _r.material.mainTexture.width + "x" + _r.material.mainTexture.height);
+		}
 		Collider _c = _t.GetComponent<Collider>();
 		Collider2D _c2 = _t.GetComponent<Collider2D>();
 		if((_c != null && !_c.enabled) || (_c2 != null && !_c2.enabled))_s.Append(" collider off");
@@ -130,9 +142,10 @@ public static class Commands {
 		ParticleSystem _ps = _t.GetComponent<ParticleSystem>();
 		if(_ps != null && _ps.isPlaying)_s.Append(" particles playing");
 		Engine.output(_s.ToString());
-		foreach(Transform _child in _t)show(_child, _depth + 1);
+		if(_depth < _max)foreach(Transform _child in _t)show(_child, _depth + 1, _max);
 	}
 	static string f(float _v){
+		if(_v == 0)_v = 0;
 		return _v.ToString("0.##", CultureInfo.InvariantCulture);
 	}
 }

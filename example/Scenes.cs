@@ -73,15 +73,14 @@ public static class Scenes {
 
 	static void main(){
 		camera();
-		GameObject _snd = make("SndCtrl");
-		_snd.AddComponent<SndCtrl>();
+		make("SndCtrl").AddComponent<SndCtrl>();
 		make("SndCtrlBG").AddComponent<SndCtrlBG>();
 		effects();
 
 		Info _info = make("Info").AddComponent<Info>();
 		_info._emptyobject = make("emptyobject").transform;
 		// Instantiated by the editors; a prefab, so it is not in the world.
-		GameObject _cursor = make("EditCursor");
+		GameObject _cursor = make("EditCursor", null, 0, -20);
 		box2(_cursor, .3f, .3f, true);
 		_cursor.AddComponent<ItemEditCursor>();
 		make("onBody", _cursor);
@@ -104,18 +103,19 @@ public static class Scenes {
 		// child 1: the buttons
 		GameObject _ui = uiMain(_page);
 
-		// The book: three pages 6.44 apart going down; a "Respawn" bar beyond each end sends a page round.
+		// The book: pages 6.44 apart, [1] below [0] (the first page turned to), [2] above. A page passing a
+		// "Respawn" bar (centre 10 to 12.5 units out) is sent round to the other end.
 		GameObject _book = make("PaperMain", _page, 0, 0, 1.5f);
 		_book.AddComponent<PaperMain>();
 		for(int i = 0; i < 3; i++){
-			GameObject _paper = art(make("Paper" + i, _book, 0, -6.44f * i), 12, 6);
-			box3(_paper, 12, 6, true).size = new Vector3(12, 6, .2f);
+			GameObject _paper = art(make("Paper" + i, _book, 0, i == 2 ? 6.44f : -6.44f * i), 12, 6);
+			box3(_paper, 4, .2f, true).size = new Vector3(4, .2f, .2f);
 			_paper.AddComponent<Paper>();
 		}
 		_info._Paper = _book.transform;
-		foreach(float _y in new float[]{ 14.1f, -14.1f }){
-			GameObject _r = make(_y > 0 ? "RespawnTop" : "RespawnBottom", _page, 0, _y, 1.5f);
-			box3(_r, 12, .2f, true);
+		for(int i = 0; i < 2; i++){
+			GameObject _r = make(i == 0 ? "RespawnTop" : "RespawnBottom", _page, 0, (1 - 2 * i) * 11.25f, 1.5f);
+			box3(_r, 4, 2.3f, true);
 			_r.tag = "Respawn";
 		}
 
@@ -202,13 +202,14 @@ public static class Scenes {
 
 	// The promotion page: icon, list and the parental gate.
 	static GameObject linkPage(){
-		GameObject _link = make("LinkPage", null, 0, 0, -7);
+		// At z -2, where LinkPageSubIcon keeps the list while it is dragged.
+		GameObject _link = make("LinkPage", null, 0, 0, -2);
 		LinkPageMain _main = _link.AddComponent<LinkPageMain>();
 		GameObject _icon = make("LinkPageIcon", _link, 6.9f, 3.9f);
 		box3(_icon, 1.5f, 1.5f).enabled = false;
 		_main.icon = _icon.AddComponent<LinkPageIcon>();
 
-		GameObject _sub = make("LinkPageSub", _link, 0, 0, -1);
+		GameObject _sub = make("LinkPageSub", _link);
 		LinkPageSub _list = _sub.AddComponent<LinkPageSub>();
 		_main.subpage = _list;
 		_list.subListContainer = make("subListContainer", _sub).transform;
@@ -273,25 +274,33 @@ public static class Scenes {
 		make("Animator", _m).AddComponent<Animator>();
 
 		MonsterInfo _info = _m.AddComponent<MonsterInfo>();
-		_info.Guide_Hat = guide(_m, "Guide_Hat", 2.6f, 1, 1);
-		_info.Guide_Horn = guide(_m, "Guide_Horn", 1.9f, 1, .8f);
+		// Hat and horn guides sit on their areas: a sticker held at the centre shows straight on top.
+		_info.Guide_Hat = guide(_m, "Guide_Hat", 2.9f, 1, .2f);
+		_info.Guide_Horn = guide(_m, "Guide_Horn", 2.3f, 1, .2f);
 		_info.Guide_Wing = guide(_m, "Guide_Wing", 0, 2.5f, 2.5f);
 		_info.sun = new Vector2(4, 3.5f);
 		_info.angel = new Vector2(-4, 3.5f);
 		_info.fly = new Vector2(3.5f, .5f);
 		_info.cloud = new Vector2(-3.5f, .5f);
+		// y offsets tuned so a sticker held at an area's centre shows there (preview y = y * offset + 0.5)
+		_info.eye_y = .706f;
+		_info.glass_y = .545f;
+		_info.nose_y = 0;
+		_info.musta_y = 3.5f;
+		_info.mouth_y = 1.556f;
+		_info.tie_y = 1.278f;
 
 		BodyPartParent _parts = _m.AddComponent<BodyPartParent>();
 		GameObject _p = make("Parts", _m, 0, 0, .5f);
 		_parts.addScaleTarget = _p.transform;
-		_parts.hat = area("hat", _p, 0, 2.6f, 2, .8f, "collHat");
-		_parts.horn = area("horn", _p, 0, 1.9f, 2, .6f, "collHorn");
-		_parts.eyes = area("eyes", _p, 0, 1.2f, 2, .6f, "collEye");
-		_parts.glasses = area("glasses", _p, 0, .6f, 2, .6f, "collGlass");
-		_parts.nose = area("nose", _p, 0, 0, 1, .6f, "collNose");
-		_parts.musta = area("musta", _p, 0, -.6f, 1.6f, .6f, "collMusta");
-		_parts.mouth = area("mouth", _p, 0, -1.2f, 1.6f, .6f, "collMouth");
-		_parts.tie = area("tie", _p, 0, -2.1f, 1.6f, .8f, "collTie");
+		_parts.hat = area("hat", _p, 0, 2.9f, 2, .8f, "collHat");
+		_parts.horn = area("horn", _p, 0, 2.3f, 2, .5f, "collHorn");
+		_parts.eyes = area("eyes", _p, 0, 1.7f, 2, .6f, "collEye");
+		_parts.glasses = area("glasses", _p, 0, 1.1f, 2, .5f, "collGlass");
+		_parts.nose = area("nose", _p, 0, .5f, 1, .6f, "collNose");
+		_parts.musta = area("musta", _p, 0, -.2f, 1.6f, .5f, "collMusta");
+		_parts.mouth = area("mouth", _p, 0, -.9f, 1.6f, .6f, "collMouth");
+		_parts.tie = area("tie", _p, 0, -1.8f, 1.6f, .8f, "collTie");
 		_parts.wingL = area("wing_l", _p, -2.3f, 0, 1, 2, "collWing");
 		_parts.wingR = make("wing_r", _p, 2.3f, 0).transform;
 		area("body", _m, 0, 0, 4, 5.5f, "collBody").localPosition = new Vector3(0, 0, .6f);
@@ -321,9 +330,9 @@ public static class Scenes {
 		group(_face, Items.Itemtype.Eyes_Double, 1, "collEye", "EyesDouble1", "EyesDouble2");
 		group(_face, Items.Itemtype.Glasses, 1, "collGlass", "Glasses1");
 		group(_face, Items.Itemtype.Nose, 1, "collNose", "Nose1", "Nose2");
-		GameObject _mouth = group(_face, Items.Itemtype.Mouth, 1, "collMouth", "Mouth1", "Mouth2");
+		group(_face, Items.Itemtype.Mouth, 1, "collMouth", "Mouth1", "Mouth2");
 		group(_face, Items.Itemtype.Mouthtip, 1, "collMouth", "Mouthtip1");
-		group(_face, Items.Itemtype.Musta, 1, "collMusta", "Musta1");
+		GameObject _musta = group(_face, Items.Itemtype.Musta, 1, "collMusta", "Musta1");
 		group(_face, Items.Itemtype.Tie, 1, "collTie", "Tie1");
 		GameObject _head = cate(_main, "CateHead");
 		group(_head, Items.Itemtype.Hat, 2, "collHat", "Hat1", "Hat2", "Hat3");
@@ -337,17 +346,19 @@ public static class Scenes {
 		GameObject _cloud = group(_event, Items.Itemtype.EventCloud, 1, "collBody", "Event203");
 
 		// Sounds as the inspector sets them: one sticker with ItemSnd, the events with EventSnd and EventNum.
-		ItemSnd _snd = _mouth.transform.GetChild(0).gameObject.AddComponent<ItemSnd>();
-		_snd.angry = sounds("mouth_grr");
-		_snd.happy = sounds("mouth_laugh", "mouth_giggle");
-		_snd.surprise = sounds("mouth_oh");
-		_snd.tada = sounds("mouth_yay");
-		_snd.loop = sounds("mouth_hum");
+		ItemSnd _snd = _musta.transform.GetChild(0).gameObject.AddComponent<ItemSnd>();
+		_snd.angry = sounds("musta_grr");
+		_snd.happy = sounds("musta_laugh", "musta_giggle");
+		_snd.surprise = sounds("musta_oh");
+		_snd.tada = sounds("musta_yay");
+		_snd.loop = sounds("musta_hum");
 		string[] _evSnd = { "sun", "fly", "angel", "cloud" };
 		for(int i = 0; i < 4; i++){
 			Transform _e = i < 3 ? _events.transform.GetChild(i) : _cloud.transform.GetChild(0);
 			_e.gameObject.AddComponent<EventNum>().index = 200 + i;
 			_e.GetChild(0).gameObject.AddComponent<EventSnd>().sndName = _evSnd[i];
+			// their starting animation, as the inspector sets it: a placed copy keeps playing it
+			_e.GetChild(0).GetComponent<SkeletonAnimation>().AnimationName = "loop";
 		}
 	}
 	static GameObject cate(GameObject _main, string _name){

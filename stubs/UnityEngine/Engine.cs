@@ -178,14 +178,12 @@ namespace UnityEngine
 			{
 				go.transform.parent_?.children.Remove(go.transform);
 				go.transform.parent_ = null;
-				foreach (var g in tree(go).ToList())
-				{
-					foreach (var c in g.components.ToList()) destroyComponent(c);
-					g.destroyed = true;
-					objects.Remove(g);
-				}
+				// Every OnDestroy first: a script may still reach its siblings there.
+				var all = tree(go).ToList();
+				foreach (var g in all) foreach (var c in g.components.ToList()) destroyComponent(c);
+				foreach (var g in all) { foreach (var c in g.components) c.destroyed = true; g.destroyed = true; objects.Remove(g); }
 			}
-			else if (obj is Component c && !(c is Transform)) { destroyComponent(c); c.gameObject.components.Remove(c); }
+			else if (obj is Component c && !(c is Transform)) { destroyComponent(c); c.destroyed = true; c.gameObject.components.Remove(c); }
 		}
 		static void destroyComponent(Component c)
 		{
@@ -195,7 +193,6 @@ namespace UnityEngine
 				mb.StopAllCoroutines();
 				invokes.RemoveAll(i => i.mb == mb);
 			}
-			c.destroyed = true;
 		}
 
 		/// <summary>Deep copy of the hierarchy: public and [SerializeField] fields of scripts, all state of engine parts,
@@ -413,16 +410,16 @@ namespace UnityEngine
 		}
 		static void physics()
 		{
-			var list = colliders().OrderBy(c => c.box().min.x).ToList();
+			var list = colliders().Select(c => (c, b: c.box())).OrderBy(p => p.b.min.x).ToList();
 			var now = new HashSet<(Component, Component, bool)>();
 			for (int i = 0; i < list.Count; i++)
 			{
-				Bounds a = list[i].box();
-				for (int j = i + 1; j < list.Count && list[j].box().min.x <= a.max.x; j++)
+				Bounds a = list[i].b;
+				for (int j = i + 1; j < list.Count && list[j].b.min.x <= a.max.x; j++)
 				{
-					Component x = list[i], y = list[j];
+					Component x = list[i].c, y = list[j].c;
 					if ((x is Collider2D) != (y is Collider2D) || x.gameObject == y.gameObject) continue;
-					Bounds b = y.box();
+					Bounds b = list[j].b;
 					if (a.min.y > b.max.y || b.min.y > a.max.y) continue;
 					if (x is Collider && (a.min.z > b.max.z || b.min.z > a.max.z)) continue;
 					if (x.id > y.id) { var t = x; x = y; y = t; }
@@ -431,7 +428,7 @@ namespace UnityEngine
 			}
 			foreach (var k in now.Where(k => !contacts.Contains(k)).ToList()) contact(k, "Enter");
 			foreach (var k in contacts.Where(k => !now.Contains(k)).ToList())
-				if (list.Contains(k.Item1) && list.Contains(k.Item2) && now.All(n => n.Item1 != k.Item1 || n.Item2 != k.Item2)) contact(k, "Exit");
+				if (list.Any(p => p.c == k.Item1) && list.Any(p => p.c == k.Item2) && now.All(n => n.Item1 != k.Item1 || n.Item2 != k.Item2)) contact(k, "Exit");
 			contacts = now;
 		}
 		static void contact((Component, Component, bool) k, string what)
