@@ -145,7 +145,7 @@ namespace UnityEngine
 
 		internal static void activate(GameObject go)
 		{
-			if (!go.activeInHierarchy) return;
+			if (building || !go.activeInHierarchy) return;
 			foreach (var c in go.components.ToList())
 			{
 				if (!go.activeInHierarchy) return;
