@@ -213,3 +213,18 @@ public class LinkList {
 		Near(8.2f, _list.position.y);
 	}
 }
+
+public class Layout {
+	// Laid out for 16:9; on a 20:9 screen TR3 keeps the distance to the side edge, TR4 the x in proportion.
+	[Fact]
+	public void RefitOnlyOnAnotherAspect(){
+		Start();
+		Engine.screenWidth = 2400;
+		Run("wait 8", "tap IntroPlayButton", "wait 1.5");
+		Pos("HomeButt", -7.9f - 5 * 4 / 9f, 4.3f);
+		Pos("ItemButton0", -7.9f * 1.25f, 1.3f);
+		Start(Play);
+		Pos("HomeButt", -7.9f, 4.3f);
+		Pos("ItemButton0", -7.9f, 1.3f);
+	}
+}
