@@ -133,7 +133,6 @@ namespace UnityEngine
 				if (!go.destroyed && (includeInactive || go.activeInHierarchy) && matches(go, name)) return go;
 			return null;
 		}
-		internal static GameObject find(string name, bool includeInactive) { return Find(name, includeInactive); }
 		static bool matches(GameObject go, string path)
 		{
 			var parts = path.Trim('/').Split('/');

@@ -103,7 +103,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Active objects only, by name or by path ("a/b/c"; a leading "/" anchors at the root).</summary>
-		public static GameObject Find(string name) { return Engine.find(name, false); }
+		public static GameObject Find(string name) { return Engine.Find(name, false); }
 	}
 
 	public class Component : Object

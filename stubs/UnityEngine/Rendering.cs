@@ -116,13 +116,11 @@ namespace UnityEngine
 			Engine.Print("sound " + clip.name + (loop ? " loop" : " once"));
 		}
 		public void Stop() { startedAt = -1; }
-		public void PlayOneShot(AudioClip oneShot) { if (oneShot != null) Engine.Print("sound " + oneShot.name + " once"); }
 	}
 
 	/// <summary>Orthographic, looking along +z; Camera.main is the first active one tagged MainCamera.</summary>
 	public class Camera : Behaviour
 	{
-		public bool orthographic = true;
 		public float orthographicSize = 5;
 		public static Camera main {
 			get {

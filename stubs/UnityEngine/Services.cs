@@ -16,7 +16,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Engine.Print(message == null ? "Null" : message.ToString()); }
-		public static void LogException(Exception exception) { Engine.logException(exception); }
 	}
 
 	public static class Screen
@@ -76,7 +75,7 @@ namespace UnityEngine
 	public class WWW : IWait
 	{
 		int frame = Engine.frame;
-		public byte[] bytes;
+		byte[] bytes;
 		public string error;
 		public WWW(string url)
 		{
