@@ -145,6 +145,7 @@ public static class Commands {
 		if(_depth < _max)foreach(Transform _child in _t)show(_child, _depth + 1, _max);
 	}
 	static string f(float _v){
+		_v = (float)Math.Round(_v, 2);
 		if(_v == 0)_v = 0;
 		return _v.ToString("0.##", CultureInfo.InvariantCulture);
 	}
