@@ -43,7 +43,7 @@ namespace UnityEngine
 			objects.Clear(); builders.Clear(); loaded.Clear(); loading.Clear(); invokes.Clear(); routines.Clear();
 			doomed.Clear(); contacts.Clear();
 			frame = 0; time = 0; quit = false; errors = 0; touching = pendingDown = pendingUp = false;
-			key = null; click = null; pressed.Clear(); focus = true;
+			key = null; click = null; pressed.Clear();
 			screenWidth = 1920; screenHeight = 1080; reachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 			Random.rnd = new System.Random(1);
 			Physics.gravity = new Vector3(0, -9.81f, 0);
@@ -316,7 +316,7 @@ namespace UnityEngine
 		}
 		static void stepCoroutine(Coroutine c)
 		{
-			c.waitUntil = time + 1e-5f; c.waitFor = null;
+			c.waitUntil = time; c.waitFor = null; c.frame = frame;
 			while (!c.done)
 			{
 				var top = c.stack.Peek();
@@ -341,7 +341,7 @@ namespace UnityEngine
 			routines.RemoveAll(c => c.done);
 			foreach (var c in routines.ToList())
 			{
-				if (c.done || c.owner.destroyed) continue;
+				if (c.done || c.owner.destroyed || c.frame == frame) continue;
 				if (c.waitUntil > time + 1e-4) continue;
 				if (c.waitFor is IWait w && w.waiting) continue;
 				stepCoroutine(c);
@@ -350,7 +350,7 @@ namespace UnityEngine
 
 		// ---- input
 
-		static bool touching, pendingDown, pendingUp, focus = true;
+		static bool touching, pendingDown, pendingUp;
 		static Vector2 touchPos;
 		static TouchPhase phase;
 		static List<GameObject> pressed = new List<GameObject>();
@@ -368,7 +368,6 @@ namespace UnityEngine
 		public static void Click(string label) { click = label; }
 		public static void SetFocus(bool value)
 		{
-			focus = value;
 			foreach (var b in behaviours().Where(b => b.gameObject.activeInHierarchy)) send(b, "OnApplicationFocus", value);
 		}
 

@@ -151,6 +151,7 @@ namespace UnityEngine
 		internal MonoBehaviour owner;
 		internal Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal float waitUntil;
+		internal int frame;
 		internal object waitFor;
 		internal bool done;
 	}
