@@ -35,31 +35,30 @@ namespace DG.Tweening
 		// One axis: the others keep whatever they are at each frame.
 		public static Tweener DOMoveY(this Transform _target, float _end, float _duration)
 		{
-			float _from = _end;
-			return TweenRunner.add(_target, _duration, () => _from = _target.position.y, _e => {
-				Vector3 _p = _target.position;
-				_p.y = lerp(_from, _end, _e);
-				_target.position = _p;
-			});
+			return moveAxis(_target, 1, false, _end, _duration);
 		}
 
 		public static Tweener DOMoveZ(this Transform _target, float _end, float _duration)
 		{
-			float _from = _end;
-			return TweenRunner.add(_target, _duration, () => _from = _target.position.z, _e => {
-				Vector3 _p = _target.position;
-				_p.z = lerp(_from, _end, _e);
-				_target.position = _p;
-			});
+			return moveAxis(_target, 2, false, _end, _duration);
 		}
 
 		public static Tweener DOLocalMoveY(this Transform _target, float _end, float _duration)
 		{
+			return moveAxis(_target, 1, true, _end, _duration);
+		}
+
+		// _axis 1 is y, 2 is z; _local picks localPosition over the world position.
+		static Tweener moveAxis(Transform _target, int _axis, bool _local, float _end, float _duration)
+		{
 			float _from = _end;
-			return TweenRunner.add(_target, _duration, () => _from = _target.localPosition.y, _e => {
-				Vector3 _p = _target.localPosition;
-				_p.y = lerp(_from, _end, _e);
-				_target.localPosition = _p;
+			return TweenRunner.add(_target, _duration, () => {
+				Vector3 _p = _local ? _target.localPosition : _target.position;
+				_from = _axis == 1 ? _p.y : _p.z;
+			}, _e => {
+				Vector3 _p = _local ? _target.localPosition : _target.position;
+				if (_axis == 1) _p.y = lerp(_from, _end, _e); else _p.z = lerp(_from, _end, _e);
+				if (_local) _target.localPosition = _p; else _target.position = _p;
 			});
 		}
 
