@@ -59,10 +59,8 @@ namespace UnityEngine
 
 	public class Collision
 	{
-		public Collider collider;
-		internal Collision(Component other) { collider = other as Collider; transform = other.transform; gameObject = other.gameObject; }
+		internal Collision(Component other) { transform = other.transform; }
 		public Transform transform;
-		public GameObject gameObject;
 	}
 
 	public static class Physics
