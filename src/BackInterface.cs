@@ -13,10 +13,10 @@ public class BackInterface : MonoBehaviour {
 	
 	void Update () {
         if (Input.GetKeyDown(KeyCode.Escape)) {
-            // Every listed handler gets the key press. Each one decides in back() whether it acts,
-            // here by checking its collider.
+            // Every listed handler on a shown page gets the key press. Each one decides in back()
+            // whether it acts, here by checking its collider.
             foreach (BackInterSuper backInter in backInterlist) {
-                if (backInter != null) {
+                if (backInter != null && backInter.gameObject.activeInHierarchy) {
                     backInter.back();
                 }
             }

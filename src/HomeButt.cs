@@ -38,7 +38,8 @@ public class HomeButt : BackInterSuper {
 		}
 	}
 	public override void back(){
-		// Skips the confirm step, but still needs buttActive.
+		// Skips the confirm step, but still needs buttActive and the collider on.
+		if(!GetComponent<Collider>().enabled) return;
 		active = true;
 		OnMouseDown ();
 	}

@@ -30,6 +30,7 @@ public class LinkPageHomeButton : BackInterSuper {
             // animation.
             Info.LinkPage.GetComponent<LinkPageMain>().open();
             Info.IntroPage.gameObject.SetActive(true);
+            Info.IntroPage.GetComponentInChildren<IntroMons>().open();
             GetComponentInParent<LinkPageSub>().close();
           });
     }

@@ -80,6 +80,7 @@ public class LinkPageIcon : MonoBehaviour {
 
     void OnMouseDown(){
         GetComponentInParent<LinkPageMain>().subOpen();
+        Info.IntroPage.GetComponentInChildren<IntroMons>().close();
         Info.IntroPage.gameObject.SetActive(false);
         close();
         SndCtrl.addEffonce("button", "UI/");

@@ -58,6 +58,7 @@ public class MonsterSpine : MonoBehaviour {
 	}
 
 	public void open(){
+		CancelInvoke();
 		if(!setted){
 			set();
 		}

@@ -84,6 +84,7 @@ public class UImain : MonoBehaviour {
         {
             // Scales Y by 1.2, so buttons at Y 0 stay put and buttons below 0 move down; the
             // random delay staggers the launch.
+            b.transform.DOKill();
             b.transform.DOMoveY(b.transform.position.y * 1.2f, 1f).SetEase(Ease.InBack).SetDelay(Random.Range(0f, 0.5f));
         }
     }

@@ -71,6 +71,8 @@ public class Jobs {
 		Assert.Equal("bgm/make_03", Bgm().clip.name);
 		Assert.True(On("ItemButton3/opened"));
 		Assert.Equal(3, Go("CateEvent").GetComponentsInChildren<Item>().Length);
+		Run("tap ArrUp", "wait 0.25", "tap ArrUp", "wait 1");
+		Assert.True(On("Monster1") && !On("Monster2"));
 		Clean();
 	}
 
@@ -217,7 +219,7 @@ public class Jobs {
 		Assert.True(Has("sound tada/") && Has("particles eff2 play"));
 		Assert.Equal(1, Alpha("PlaymodeMain/bg"), 2);
 		Assert.False(Info.BG.gameObject.activeSelf || Info.Paper.gameObject.activeSelf);
-		Assert.False(On("ItemButton0/opened") || Go("PlayButt").GetComponent<Collider>().enabled);
+		Assert.False(On("ItemButton0/opened") || Go("PlayButt").GetComponent<Collider>().enabled || Go("ItemButton0").GetComponent<Collider>().enabled);
 		Assert.Equal("mode_play", Go("Monster2/Body").GetComponent<Renderer>().sortingLayerName);
 		string[] _seen = new string[4];
 		Run("tap Monster2");
@@ -266,21 +268,21 @@ public class Jobs {
 
 	[Fact]
 	public void BackKey(){
-		Start(Play, "wait 1", "tap PlayButt", "wait 1.5");
-		int _m = Mark;
-		Run("key escape");
-		Assert.True(Has("sound UI/button", _m));
-		Assert.False(Go("ToMakeModeButton").GetComponent<Collider2D>().enabled);
+		Start(Play, "wait 1", "tap PlayButt", "wait 1.5", "key escape", "wait 2");
+		Assert.False(On("PlaymodeMain") || On("IntroPage"));
+		Run("tap ItemButton0", "wait 1");
+		Assert.True(On("ItemButton0/opened"));
+		Run("key escape", "wait 2");
 		Assert.True(On("IntroPage") && !On("MonsterPage"));
-		Run("wait 2", "key escape");
-		Assert.True(Engine.quit && Has("application quit"));
-
-		Start("wait 8", "tap LinkPageIcon", "wait 1");
-		_m = Mark;
+		Assert.False(Engine.quit);
 		Run("key escape");
-		Assert.True(Has("sound UI/button", _m));
-		Assert.False(Go("LinkPageHomeButton").GetComponent<Collider2D>().enabled);
-		Assert.True(Engine.quit);
+		Assert.True(Engine.quit && Has("application quit"));
+		Clean();
+
+		Start("wait 8", "tap LinkPageIcon", "wait 1", "key escape", "wait 1");
+		Assert.True(On("IntroPage") && !On("LinkPageSub"));
+		Assert.False(Engine.quit);
+		Clean();
 	}
 
 	[Fact]
@@ -312,6 +314,10 @@ public class Jobs {
 		Assert.False(On("LinkPageSub"));
 		Assert.True(On("IntroPage"));
 		Assert.Equal(2, Count("Loaded following XML"));
+		int _m = Mark;
+		Run("wait 3");
+		Assert.True(Has("sound UI/box-open_c", _m));
+		Clean();
 		Run("net off", "focus off", "focus on");
 		Assert.False(On("LinkPage"));
 
