@@ -118,9 +118,11 @@ public static class Commands {
 		if(_t.tag != "Untagged")_s.Append(" tag " + _t.tag);
 		Vector3 _p = _t.position;
 		_s.Append(" pos " + f(_p.x) + " " + f(_p.y) + " " + f(_p.z) + " scale " + f(_t.localScale.x) + " " + f(_t.localScale.y));
-		float _rot = _t.eulerAngles.z;
-		if(_rot > 180)_rot -= 360;
-		if(Mathf.Abs(_rot) > .05f)_s.Append(" rot " + f(_rot));
+		Vector3 _e = _t.eulerAngles;
+		Func<float, float> _deg = _v => _v > 180 ? _v - 360 : _v;
+		// Only z for a flat turn; x y z where the object is turned out of the plane (as LookAt turns it).
+		if(Mathf.Abs(_deg(_e.x)) > .05f || Mathf.Abs(_deg(_e.y)) > .05f)_s.Append(" rot " + f(_deg(_e.x)) + " " + f(_deg(_e.y)) + " " + f(_deg(_e.z)));
+		else if(Mathf.Abs(_deg(_e.z)) > .05f)_s.Append(" rot " + f(_deg(_e.z)));
 		Renderer _r = _t.GetComponent<Renderer>();
 		if(_r != null){
 			_s.Append(" sort " + _r.sortingLayerName + "/" + _r.sortingOrder + (_r.enabled ? "" : " hidden") + " alpha " + f(_r.material.color.a));

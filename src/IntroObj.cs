@@ -43,6 +43,7 @@ public class IntroObj : MonoBehaviour
     public void close()
     {
         ani.state.ClearTrack(0);
+        CancelInvoke();
 
     }
 }

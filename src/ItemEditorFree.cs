@@ -172,7 +172,7 @@ public class ItemEditorFree : TouchObj
 
 	public override void startDrag(int _touchID){
 		if(activate){
-			fingerID = _touchID;
+			fingerID = Input.GetTouch(_touchID).fingerId;
 			touch = Input.GetTouch(_touchID);
 			dragging = true;
 			// If dragging by finger, don't use delta values but absolute screen position

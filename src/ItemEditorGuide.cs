@@ -40,9 +40,8 @@ public class ItemEditorGuide : TouchObj
 		_cursor.GetComponent<ItemEditCursor>().colltagName = collTag;
 		_cursor.GetComponent<ItemEditCursor>().ItemEditorG = this;
 
-		// Only ItemEditorFree colliders are disabled here, while onUps re-enables ItemEditorGuide
-		// colliders.
-		foreach(ItemEditorFree _editorF in itemContainer.GetComponentsInChildren<ItemEditorFree>()){
+		// Disables sibling colliders during the drag; onUps re-enables them.
+		foreach(ItemEditorGuide _editorF in itemContainer.GetComponentsInChildren<ItemEditorGuide>()){
 			_editorF.rect.enabled = false;
 		}
 	}
@@ -159,7 +158,7 @@ public class ItemEditorGuide : TouchObj
 
 	public override void startDrag(int _touchID){
 		if(activate){
-			fingerID = _touchID;
+			fingerID = Input.GetTouch(_touchID).fingerId;
 			touch = Input.GetTouch(_touchID);
 			dragging = true;
 			// If dragging by finger, don't use delta values but absolute screen position

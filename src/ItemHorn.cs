@@ -14,8 +14,8 @@ public class ItemHorn : ItemInter {
 
     public bool isWing;
     /// <summary>
-    /// Awake runs inside AddComponent, before setItemType sets isWing, so this check sees its
-    /// default value.
+    /// Awake runs inside AddComponent, before setItemType sets isWing; setItemType runs it once
+    /// more for wings.
     /// </summary>
     public override void Awake()
     {

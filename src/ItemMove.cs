@@ -42,6 +42,8 @@ public class ItemMove : TouchObj {
                 // angles.
                 itemInter = gameObject.AddComponent<ItemHorn>();
                 ((ItemHorn)itemInter).isWing = true;
+                // Awake ran inside AddComponent before isWing was set; again for the wing sorting order.
+                itemInter.Awake();
                 break;
             case "Horn":
                 itemInter = gameObject.AddComponent<ItemHorn>();

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using DG.Tweening;
 
 public class LinkPageIcon : MonoBehaviour {
-    List<GameObject> icons;
+    List<GameObject> icons = new List<GameObject>();
     SpriteImgLoader loader;
     int loadCnt;
     int rollLimit;
@@ -34,7 +34,6 @@ public class LinkPageIcon : MonoBehaviour {
     }
     void close() {
         GetComponent<BoxCollider>().enabled = false;
-        icons = new List<GameObject>();
         foreach (Transform child in transform) {
             Destroy(child.gameObject);
         }
@@ -42,6 +41,7 @@ public class LinkPageIcon : MonoBehaviour {
         {
             eachIcon.transform.DOKill();
         }
+        icons = new List<GameObject>();
         CancelInvoke();
     }
     public void loaded(GameObject taget)

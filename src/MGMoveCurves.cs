@@ -21,6 +21,6 @@ public class MGMoveCurves : MonoBehaviour
         transform.localPosition = a;
 
         Vector3 b = a + mgcurves.GetDirection(progress);
-        transform.eulerAngles = b;
+        transform.LookAt(b);
     }
 }

@@ -32,7 +32,7 @@ public class ParentPage : MonoBehaviour {
 		passNumber = touchNumber = string.Empty;
 		NumberText.text = string.Empty;
 		for (int i=0; i<4; i++) {
-			int num = (int)UnityEngine.Random.Range( 0f, 10f);
+			int num = UnityEngine.Random.Range( 0, 10);
 			NumberText.text += numAlphabet[num];
 			if(i != 3)
 				NumberText.text += ", ";

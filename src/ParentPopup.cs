@@ -11,7 +11,9 @@ public class ParentPopup : MonoBehaviour {
 		GetComponent<ParentPage>().URL = _URL;
 		GetComponent<ParentPage>().open ();
 		popupkeyImgURL = popupkeyImg;
-		// Clears the previous key image so it is not shown while the new one loads.
+		// Frees and clears the previous key image so it is not shown while the new one loads.
+		Sprite _oldKey = popupkeyImgComtainer.GetComponent<SpriteRenderer>().sprite;
+		if(_oldKey != null){ Destroy(_oldKey.texture); Destroy(_oldKey); }
 		popupkeyImgComtainer.GetComponent<SpriteRenderer>().sprite = null;
 		StartCoroutine ("loadroutine");
 	}
@@ -19,6 +21,7 @@ public class ParentPopup : MonoBehaviour {
 		WWW www = new WWW(popupkeyImgURL);
 		yield return www;
 		Texture2D tex = www.texture;
+		www.Dispose();
 		
 		// The rect drops the top pixel row. The pivot is normalized, so (0,-0.01) sits just below
 		// the bottom-left corner.

@@ -355,6 +355,10 @@ public class Jobs {
 		Assert.True(Has("master server: registered MyUniqueGameType"));
 		Run("put Cursor 1 -4", "wait 0.1");
 		Pos("Follower", -.568f, -1.37f);
+		// It faces along the curve's tangent there.
+		Vector3 _fwd = T("Follower").rotation * new Vector3(0, 0, 1), _tan = Go("Curve").GetComponent<MGCurve>().GetDirection(.3f);
+		Near(_tan.x, _fwd.x);
+		Near(_tan.y, _fwd.y);
 		Run("put Cursor 2.5 -4", "wait 0.1");
 		Pos("Follower", .6875f, -1.4375f);
 		Run("wait 5");

@@ -183,6 +183,7 @@ namespace UnityEngine
 				foreach (var g in all) { foreach (var c in g.components) c.destroyed = true; g.destroyed = true; objects.Remove(g); }
 			}
 			else if (obj is Component c && !(c is Transform)) { destroyComponent(c); c.destroyed = true; c.gameObject.components.Remove(c); }
+			else if (!(obj is Component)) obj.destroyed = true;
 		}
 		static void destroyComponent(Component c)
 		{

@@ -90,6 +90,7 @@ namespace UnityEngine
 		public string data { get { return text; } }
 		public Texture2D texture { get { var t = new Texture2D(8, 8); LoadImageIntoTexture(t); return t; } }
 		public void LoadImageIntoTexture(Texture2D tex) { if (isDone) tex.loadImage(bytes); }
+		public void Dispose() { bytes = null; }
 	}
 
 	public class AsyncOperation : YieldInstruction, IWait
