@@ -118,11 +118,11 @@ public static class Commands {
 		if(_t.tag != "Untagged")_s.Append(" tag " + _t.tag);
 		Vector3 _p = _t.position;
 		_s.Append(" pos " + f(_p.x) + " " + f(_p.y) + " " + f(_p.z) + " scale " + f(_t.localScale.x) + " " + f(_t.localScale.y));
-		Vector3 _e = _t.eulerAngles;
 		Func<float, float> _deg = _v => _v > 180 ? _v - 360 : _v;
+		float _rx = _deg(_t.eulerAngles.x), _ry = _deg(_t.eulerAngles.y), _rz = _deg(_t.eulerAngles.z);
 		// Only z for a flat turn; x y z where the object is turned out of the plane (as LookAt turns it).
-		if(Mathf.Abs(_deg(_e.x)) > .05f || Mathf.Abs(_deg(_e.y)) > .05f)_s.Append(" rot " + f(_deg(_e.x)) + " " + f(_deg(_e.y)) + " " + f(_deg(_e.z)));
-		else if(Mathf.Abs(_deg(_e.z)) > .05f)_s.Append(" rot " + f(_deg(_e.z)));
+		if(Mathf.Abs(_rx) > .05f || Mathf.Abs(_ry) > .05f)_s.Append(" rot " + f(_rx) + " " + f(_ry) + " " + f(_rz));
+		else if(Mathf.Abs(_rz) > .05f)_s.Append(" rot " + f(_rz));
 		Renderer _r = _t.GetComponent<Renderer>();
 		if(_r != null){
 			_s.Append(" sort " + _r.sortingLayerName + "/" + _r.sortingOrder + (_r.enabled ? "" : " hidden") + " alpha " + f(_r.material.color.a));
