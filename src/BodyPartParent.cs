@@ -163,7 +163,7 @@ public class BodyPartParent : MonoBehaviour {
 		}
 
 		foreach(SkeletonAnimation _i in items){
-			_item=(GameObject)Instantiate(_i.gameObject);
+			_item=Instantiate(_i.gameObject);
 			_item.transform.position=_i.transform.position;
 			_item.transform.parent=this._parent;
 			// The scale is divided by both the parent's and addScaleTarget's x scale so the world
@@ -234,7 +234,7 @@ public class BodyPartParent : MonoBehaviour {
 			ScaleUtil.setScale(_item.transform,_scale*-0.8f,_scale*0.8f,9999);
 			_item.transform.DOScale(new Vector2(-_scale,_scale),0.5f).SetEase(Ease.OutElastic);
 
-			var _t=(Transform)Instantiate(etc);
+			var _t=Instantiate(etc);
 			_t.position=etc.position;
 			_t.parent=this._parent;
 			ScaleUtil.setScale(_t,_scale*(distance*7f),_scale,_scale);

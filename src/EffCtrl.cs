@@ -37,7 +37,7 @@ public class EffCtrl : MonoBehaviour {
 
 	void play(ParticleSystem _eff, Vector3 _position){
 		if(_eff == null)return;
-		ParticleSystem _copy = (ParticleSystem)Instantiate(_eff);
+		ParticleSystem _copy = Instantiate(_eff);
 		_copy.transform.position = _position;
 		_copy.gameObject.SetActive(true);
 		_copy.Play();

@@ -38,7 +38,7 @@ public class ItemEditorFree : TouchObj
 	}
 	public override void onDowns()
 	{
-		_cursor = (Transform)Instantiate(Info.EditCursor);
+		_cursor = Instantiate(Info.EditCursor);
 		_cursor.GetComponent<ItemEditCursor>().colltagName = collTag;
 		_cursor.GetComponent<ItemEditCursor>().ItemEditor = this;
 

@@ -36,7 +36,7 @@ public class ItemEditorGuide : TouchObj
 	}
 	public override void onDowns()
 	{
-		_cursor = (Transform)Instantiate(Info.EditCursor);
+		_cursor = Instantiate(Info.EditCursor);
 		_cursor.GetComponent<ItemEditCursor>().colltagName = collTag;
 		_cursor.GetComponent<ItemEditCursor>().ItemEditorG = this;
 

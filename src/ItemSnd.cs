@@ -94,7 +94,7 @@ public class ItemSnd : MonoBehaviour {
 
 	IEnumerator SndPlay (string sndName,float delayTime){
 		// Delay is read as frames at 50 per second: a delay of 25 waits 0.5 seconds.
-		yield return new WaitForSeconds(((float)delayTime)/50.0f);
+		yield return new WaitForSeconds(delayTime/50.0f);
 		if(isOnceSnd){
 			SndCtrl.addEffonce(sndName,"eff/");
 		}else{
