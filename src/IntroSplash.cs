@@ -82,7 +82,7 @@ public class IntroSplash : MonoBehaviour
             }).
             OnComplete(() =>
             {
-                Invoke("loadenAble", 4.7f + 0.0f);
+                Invoke("loadenAble", 4.7f);
             }
         );
     }

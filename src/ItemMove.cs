@@ -83,7 +83,7 @@ public class ItemMove : TouchObj {
     {
         Shadow.DOKill();
         PositionUtil.setPosition(Shadow, 0f, -0.06f, 0.03f, true);
-        SpriteUtil.alpha(transform, 1f); ;
+        SpriteUtil.alpha(transform, 1f);
         Shadow.gameObject.SetActive(true);
         if (Shadow.GetComponent<Renderer>() != null)
         {

@@ -25,11 +25,11 @@ public class ItemPaint : ItemInter {
         if (isPaint)
         {
             // The sticker's sibling index is its choice; 99 is passed for the slot left as is.
-            Info.CurrentPaper.MonsPaintChg(base.transform.GetSiblingIndex(), 99);
+            Info.CurrentPaper.MonsPaintChg(transform.GetSiblingIndex(), 99);
         }
         else
         {
-            Info.CurrentPaper.MonsPaintChg(99, base.transform.GetSiblingIndex());
+            Info.CurrentPaper.MonsPaintChg(99, transform.GetSiblingIndex());
         }
         // Pop from 1.2 back to 1 as feedback for the change.
         ScaleUtil.setScale(Info.CurrentPaper.monsObject, 1.2f, 1.2f, 9999f);

@@ -54,7 +54,7 @@ public class PlaymodeMain : MonoBehaviour {
 		// Page switches to make mode only after the fade-out.
 		bg.GetComponent<SpriteRenderer>().material.DOFade(0,1f).OnComplete(()=>{
 			Info.CurrentPaper.MakeMode();
-			transform.parent.GetComponentInChildren<UImain>().MakeMode();;
+			transform.parent.GetComponentInChildren<UImain>().MakeMode();
 			gameObject.SetActive(false);
 		});
 
