@@ -19,7 +19,7 @@ public class IntroMons : MonoBehaviour
         list[1] = transform.GetChild(1);
         list[2] = transform.GetChild(2);
 
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < list.Length; i++)
         {
             posiList[i] = list[i].position.y;
             list[i].setPosition(9999, posiList[i] - 4, 9999, true);
@@ -58,7 +58,7 @@ public class IntroMons : MonoBehaviour
 
         currentIndex++;
 
-        if (currentIndex == 3)
+        if (currentIndex == list.Length)
         {
             currentIndex = 0;
         }

@@ -31,7 +31,7 @@ public class ItemButton : MonoBehaviour {
     {
         if (!isOpen)
         {
-            SndCtrl.addEffonce(sndList[Random.Range(0, 3)], "UI/");
+            SndCtrl.addEffonce(sndList[Random.Range(0, sndList.Length)], "UI/");
             // Drawers are closed through the parent UI before this category opens by its sibling
             // index.
             GetComponentInParent<UImain>().itemAllClose();

@@ -47,7 +47,7 @@ public class MonsterSpine : MonoBehaviour {
 	public void set(){
 		Body.gameObject.SetActive(true);
 		Body.timeScale=ArmR.timeScale=ArmL.timeScale=0;
-		ChgBody(Random.Range(0,5),Random.Range(0,6));
+		ChgBody(Random.Range(0,bodyColor.Length),Random.Range(0,bodyPattern.Length));
 
 		Body.state.Complete+=aniCom;
 		setted=true;

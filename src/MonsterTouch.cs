@@ -29,7 +29,7 @@ public class MonsterTouch : TouchObj {
 	public override void onUps()
 	{
 		// Only a drag farther than 0.5 from the parent plays a boing sound.
-		if(Distance.Between2DPosition(transform,transform.parent)>0.5f)SndCtrl.addEffonce(sndList[Random.Range(0,3)],"UI/");
+		if(Distance.Between2DPosition(transform,transform.parent)>0.5f)SndCtrl.addEffonce(sndList[Random.Range(0,sndList.Length)],"UI/");
 		transform.DOMove(new Vector3(0,0),1.2f,false).SetEase(Ease.OutElastic).OnComplete(() => 
 		                                                   {
 		});
@@ -37,7 +37,7 @@ public class MonsterTouch : TouchObj {
 		// A quick tap (under 0.14 s) cycles through animations 0, 1 and 3.
 		if(secHappy<0.14f && secHappy >= 0f){
 			aniCnt ++;
-			aniCnt %=3;
+			aniCnt %=aniInt.Length;
 			Info.CurrentPaper.ChgAnimation(aniInt[aniCnt]);
 		}
 		Info.CurrentPaper.monsterSpine.toLoop = true;

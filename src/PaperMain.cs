@@ -37,7 +37,7 @@ public class PaperMain : MonoBehaviour {
             // becomes 2.
             currentPaperInt += 2;
         }
-        currentPaperInt = currentPaperInt % 3;
+        currentPaperInt = currentPaperInt % paperList.Count;
         paperList[currentPaperInt].open(_isUp);
 
         transform.DOKill();

@@ -32,7 +32,7 @@ public class ParentPage : MonoBehaviour {
 		passNumber = touchNumber = string.Empty;
 		NumberText.text = string.Empty;
 		for (int i=0; i<4; i++) {
-			int num = UnityEngine.Random.Range( 0, 10);
+			int num = UnityEngine.Random.Range( 0, numAlphabet.Length);
 			NumberText.text += numAlphabet[num];
 			if(i != 3)
 				NumberText.text += ", ";

@@ -15,8 +15,8 @@ public class PlaymodeMain : MonoBehaviour {
 	}
 
 	public void open(){
-		Debug.Log("--------"+tadaList[Random.Range(0,3)]+"tada/");
-		SndCtrl.addEffonce(tadaList[Random.Range(0,3)],"tada/");
+		Debug.Log("--------"+tadaList[Random.Range(0,tadaList.Length)]+"tada/");
+		SndCtrl.addEffonce(tadaList[Random.Range(0,tadaList.Length)],"tada/");
 		gameObject.SetActive(true);
 		bg.gameObject.SetActive(true);
 		bg.GetComponent<SpriteRenderer>().material.DOKill(false);

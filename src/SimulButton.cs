@@ -14,7 +14,7 @@ public class SimulButton : MonoBehaviour {
     void OnMouseDown()
     {
         aniNum++;
-        if (aniNum == 3) {
+        if (aniNum == num.Length) {
             aniNum = 0;
         }
         Info.CurrentPaper.ChgAnimation(num[aniNum]);      

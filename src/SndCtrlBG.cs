@@ -42,7 +42,7 @@ public class SndCtrlBG : MonoBehaviour {
         if (index == 1)
         {
             sndIndex++;
-            sndIndex = sndIndex % 3;
+            sndIndex = sndIndex % sndList.Length;
             sndName = sndList[sndIndex];
         }
         else {
