@@ -13,7 +13,7 @@ public class EventSnd : MonoBehaviour {
 		this.gameObject.GetComponent<SkeletonAnimation>().state.everyStart+=everyStart;
 	}
 
-	private void everyStart(Spine.AnimationState state,int trackIndex,int roopCount=0){
+	private void everyStart(Spine.AnimationState state,int trackIndex,int loopCount=0){
 		if(RandomUtil.percent(15)){
 			SndCtrl.addevSnd(sndName,"event/");
 		}

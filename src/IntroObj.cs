@@ -29,7 +29,7 @@ public class IntroObj : MonoBehaviour
     /// Every track end replays the non-looping "loop", so it repeats; the zero-delay Invoke runs it
     /// outside the callback.
     /// </summary>
-    public void OnEnd(object _state, int _tackNum)
+    public void OnEnd(object _state, int _trackNum)
     {
         Invoke("aniStart", 0);
     }

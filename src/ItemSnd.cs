@@ -57,7 +57,7 @@ public class ItemSnd : MonoBehaviour {
 		isSeted=true;
 	}
 
-	private void everyStart(Spine.AnimationState state,int trackIndex,int roopCount=0){
+	private void everyStart(Spine.AnimationState state,int trackIndex,int loopCount=0){
 		playSnd(state.ToString());
 	}
 	private void onStart(Spine.AnimationState state,int trackIndex){
@@ -82,8 +82,8 @@ public class ItemSnd : MonoBehaviour {
 			// In random mode each entry keeps its own delay but plays a randomly picked name, so
 			// the count of sounds stays equal to the list length.
 			if(currFormat.isRandom){
-				string __sndName=_list[Random.Range(0,_list.Length)].sndName;
-				StartCoroutine(SndPlay(__sndName,_s.delay));
+				string _sndName=_list[Random.Range(0,_list.Length)].sndName;
+				StartCoroutine(SndPlay(_sndName,_s.delay));
 			}else{
 				
 				StartCoroutine(SndPlay(_s.sndName,_s.delay));

@@ -44,10 +44,10 @@ public class LinkPageIcon : MonoBehaviour {
         icons = new List<GameObject>();
         CancelInvoke();
     }
-    public void loaded(GameObject taget)
+    public void loaded(GameObject target)
     {
         loadCnt++;
-        taget.GetComponent<Renderer>().sortingLayerName = "Link";
+        target.GetComponent<Renderer>().sortingLayerName = "Link";
         // The first loaded icon enables the collider, so taps work before all icons have loaded.
         GetComponent<BoxCollider>().enabled = true;
         // Rolling starts only once every icon has reported loaded, so an empty list never starts
@@ -69,11 +69,11 @@ public class LinkPageIcon : MonoBehaviour {
         {
             eachIcon.GetComponent<SpriteRenderer>().enabled = false;
         }
-        SpriteRenderer currendIcon = icons[rollCnt].GetComponent<SpriteRenderer>();
-        currendIcon.enabled = true;
+        SpriteRenderer currentIcon = icons[rollCnt].GetComponent<SpriteRenderer>();
+        currentIcon.enabled = true;
         // A brief overbright flash fades to normal over 0.4s, and the next icon shows after 4s.
-        currendIcon.material.color = new Color(5f, 5f, 5f);
-        currendIcon.material.DOColor(new Color(1f, 1f, 1f), 0.4f);
+        currentIcon.material.color = new Color(5f, 5f, 5f);
+        currentIcon.material.DOColor(new Color(1f, 1f, 1f), 0.4f);
         Invoke("rollImg",4f);
         rollCnt++;
     }

@@ -135,13 +135,13 @@ public class LinkPageSub : MonoBehaviour {
 	/// Item i is placed at y = -(i+1)*h - i*0.15, where h is its own height. For h = 2 and i = 2
 	/// that gives -6.3, so even spacing assumes equal heights.
 	/// </summary>
-	public void loaded(GameObject taget){
+	public void loaded(GameObject target){
 		loadCnt++;
 
-		taget.GetComponent<Renderer> ().sortingLayerName = "LinkPopup";
-		ScaleUtil.setScale (taget.transform, 0.867f, 0.867f, 0.867f);
-		int i = taget.transform.GetSiblingIndex ();
-		PositionUtil.setPosition (taget.transform,
+		target.GetComponent<Renderer> ().sortingLayerName = "LinkPopup";
+		ScaleUtil.setScale (target.transform, 0.867f, 0.867f, 0.867f);
+		int i = target.transform.GetSiblingIndex ();
+		PositionUtil.setPosition (target.transform,
 			9999f,
 			-(i+1) * subList[i].GetComponent<Renderer> ().bounds.size.y -  i*0.15f, 
 			9999f, true);

@@ -95,9 +95,9 @@ public class MonsterSpine : MonoBehaviour {
 		if(_colorIndex!=99){colorIndex=_colorIndex;}
 		if(_patternIndex!=99){patternIndex=_patternIndex;}
 
-		Body.skeleton.SetAttachment("body",getBodyColorIndex());
-		ArmL.skeleton.SetAttachment("arm_l",getBodyColorIndex());
-		ArmR.skeleton.SetAttachment("arm_r",getBodyColorIndex());
+		Body.skeleton.SetAttachment("body",getBodyAttachmentName());
+		ArmL.skeleton.SetAttachment("arm_l",getBodyAttachmentName());
+		ArmR.skeleton.SetAttachment("arm_r",getBodyAttachmentName());
 	}
 
 	public void MakeMode(){
@@ -143,7 +143,7 @@ public class MonsterSpine : MonoBehaviour {
 	/// <summary>
 	/// For example monster "3", pattern c_ and colour pink give "3c_pink".
 	/// </summary>
-	private string getBodyColorIndex(){
+	private string getBodyAttachmentName(){
 		return monsIndex+bodyPattern[patternIndex]+bodyColor[colorIndex];
 	}
 }

@@ -28,7 +28,7 @@ public class Paper : MonoBehaviour {
 
 		monsObject = Info.MonstMain.getMonster(_isUp);
 		monsObject.parent = this.transform;
-		// 9999 appears to mean "keep the current value" for that axis, here z.
+		// 9999 keeps the current value for that axis, here z.
 		PositionUtil.setPosition(monsObject,0,0,9999);
 
 		Info.CurrentPaper = this;

@@ -11,10 +11,10 @@ public class SndLoadTest : MonoBehaviour {
 	void Start () {
 
 		// The resource must exist as a TextAsset or reading text fails.
-		TextAsset inImage = (TextAsset)Resources.Load("xml/CampingSND", typeof(TextAsset));
+		TextAsset inXml = (TextAsset)Resources.Load("xml/CampingSND", typeof(TextAsset));
 		// Null resolver stops external entity and DTD lookups while parsing.
 		XmlCamping.XmlResolver = null;
-		XmlCamping.LoadXml(inImage.text);
+		XmlCamping.LoadXml(inXml.text);
 	}
 	
 	// Update is called once per frame

@@ -20,5 +20,5 @@ public class CoroutineExam : MonoBehaviour {
 		if(isStop)
 			StopAllCoroutines();
 		
-	}//end fucntion
+	}//end function
 }
